@@ -394,7 +394,7 @@ namespace TorraVia
             {
                 if (this.isWriteFile)
                 {
-                    System.Diagnostics.Process.Start(exePath + "\\TorraVia.exe");
+                    System.Diagnostics.Process.Start(Path.Combine(exePath, "TorraVia.exe"));
                     this.Close();
                 }
                 else
@@ -525,7 +525,7 @@ namespace TorraVia
                 this.saveUserToFile();
                 if (this.isWriteFile)
                 {
-                    System.Diagnostics.Process.Start(exePath + "\\TorraVia.exe");
+                    System.Diagnostics.Process.Start(Path.Combine(exePath, "TorraVia.exe"));
                     this.Close();
                 }
                 else
