@@ -46,14 +46,7 @@ namespace KpiPlatform
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
-                try
-                {
-                    Answer(context);
-                }
-                catch (Exception e)
-                {
-                    Console.WriteLine(e.Message);
-                }
+                Answer(context);
                 context.Response.Close();
             }
         }

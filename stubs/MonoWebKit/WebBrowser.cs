@@ -56,10 +56,10 @@ namespace Mono.WebKit
         // Loads url later on the control's thread, posting form when it is not null.
         internal void Open(string url, string form)
         {
-            this.control.BeginInvoke(new MethodInvoker(() => this.Load(url, form)));
+            this.control.BeginInvoke(new MethodInvoker(() => this.Fetch(url, form)));
         }
 
-        private void Load(string url, string form)
+        private void Fetch(string url, string form)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.CookieContainer = this.cookies;

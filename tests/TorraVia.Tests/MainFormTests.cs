@@ -142,8 +142,9 @@ public class MainFormTests : IDisposable
     public void ScheduleMenuAddsADailyTask()
     {
         Environment.SetEnvironmentVariable("PATH", StubsBin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
-        Click(this.Start(), "scheduleMenuItem");
         string tasks = Path.Combine(StubsBin, "tasks.txt");
+        File.Delete(tasks);
+        Click(this.Start(), "scheduleMenuItem");
         WaitFor(() => File.Exists(tasks));
         Assert.Equal("brarivik|" + Folder + "\\TorraVia.exe|daily|08:20:00", File.ReadAllText(tasks).Trim());
     }
