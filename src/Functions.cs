@@ -10,17 +10,24 @@ namespace TorraVia
         public static string getNowDateTime()
         {
             // Both parts use the current culture's formats, so the text differs between machines.
-            return DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+            DateTime now = DateTime.Now;
+            return now.ToShortDateString() + " " + now.ToLongTimeString();
         }
         public static string readConfig()
         {
             try
             {
                 //加载配置
-                StreamReader sR = new StreamReader(MainForm.exePath + "\\" + "BRARIVIK_Config.ini", Encoding.Default);
-                string strReadConfig = sR.ReadToEnd();
-                sR.Close();
-                return strReadConfig;
+                StreamReader sR = new StreamReader(MainForm.exePath + "\\" + "BRARIVIK_Config.ini", Encoding.UTF8);
+                try
+                {
+                    string strReadConfig = sR.ReadToEnd();
+                    return strReadConfig;
+                }
+                finally
+                {
+                    sR.Close();
+                }
             }
             catch
             {
@@ -35,10 +42,16 @@ namespace TorraVia
             // passed in every time.
             FileStream fs = new FileStream(MainForm.exePath + "\\" + "BRARIVIK_Config.ini", FileMode.Create);
             StreamWriter sw = new StreamWriter(fs);
-            sw.Write(contents);
-            sw.Flush();
-            sw.Close();
-            fs.Close();
+            try
+            {
+                sw.Write(contents);
+                sw.Flush();
+            }
+            finally
+            {
+                sw.Close();
+                fs.Close();
+            }
         }
         public static void addTaskSchedule()
         {
