@@ -522,7 +522,8 @@ namespace TorraVia
         {  
             if (e.KeyChar == (char)13)  
             {
-                this.saveUserToFile();
+                if (!this.saveUserToFile())
+                    return;
                 if (this.isWriteFile)
                 {
                     System.Diagnostics.Process.Start(Path.Combine(exePath, "TorraVia.exe"));

@@ -98,6 +98,14 @@ public class MainFormTests : IDisposable
         Assert.Contains("保存用户密码成功！", Log(form));
         Assert.Equal("count:2\r\nuser0:13800000002\r\npassword0:changed\r\nuser1:13800000003\r\npassword1:secret3\r\n",
             Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(ConfigPath))));
+
+        // Enter in the password box with nothing to save neither restarts nor closes the program.
+        MainForm saved = this.Start();
+        Click(saved, "userMenuItem");
+        Find<Button>(saved, "deleteUserButton").PerformClick();
+        Find<Button>(saved, "deleteUserButton").PerformClick();
+        typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<TextBox>(saved, "passwordTextBox"), new object[] { new KeyPressEventArgs('\r') });
+        Assert.False(saved.IsDisposed);
     }
 
     [Fact]
