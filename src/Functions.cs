@@ -21,8 +21,7 @@ namespace TorraVia
                 StreamReader sR = new StreamReader(MainForm.exePath + "\\" + "BRARIVIK_Config.ini", Encoding.UTF8);
                 try
                 {
-                    string strReadConfig = sR.ReadToEnd();
-                    return strReadConfig;
+                    return sR.ReadToEnd();
                 }
                 finally
                 {
@@ -76,7 +75,7 @@ namespace TorraVia
                 // and fails this test. An end tag found at iBegin yields an empty string.
                 if (iBegin >= strBeginTag.Length && iEnd >= iBegin)
                 {
-                    return strHTML.Substring(iBegin, iEnd - iBegin); ;
+                    return strHTML.Substring(iBegin, iEnd - iBegin);
                 }
                 else
                 {
