@@ -64,18 +64,18 @@ namespace TorraVia
             p.StartInfo.Arguments = "/k schtasks /create /tn \"brarivik\" /tr \"" + MainForm.exePath + "\\TorraVia.exe\" /sc daily /st 08:20:00";//设置命令行参数  
             p.Start();
         }
-        public static string getContentFromConfig(string strHTML, string strBeginTag, string strEndTag)
+        public static string getContentFromConfig(string strConfig, string strBeginTag, string strEndTag)
         {
             try
             {
-                int iBegin = strHTML.IndexOf(strBeginTag) + strBeginTag.Length;
-                int iEnd = strHTML.IndexOf(strEndTag, iBegin);
+                int iBegin = strConfig.IndexOf(strBeginTag) + strBeginTag.Length;
+                int iEnd = strConfig.IndexOf(strEndTag, iBegin);
 
                 // IndexOf returns -1 when the begin tag is absent, so iBegin becomes Length - 1
                 // and fails this test. An end tag found at iBegin yields an empty string.
                 if (iBegin >= strBeginTag.Length && iEnd >= iBegin)
                 {
-                    return strHTML.Substring(iBegin, iEnd - iBegin);
+                    return strConfig.Substring(iBegin, iEnd - iBegin);
                 }
                 else
                 {
