@@ -245,7 +245,7 @@ namespace TorraVia
             try
             {
                 HtmlElement checkButton = this.webBrowser.Document.GetElementsByTagName("button")[0];
-                if (checkButton.OuterHtml.ToString().Contains("class=\"signInBtn\""))
+                if (checkButton.OuterHtml.Contains("class=\"signInBtn\""))
                 {
                     checkButton.InvokeMember("click");
                     this.autoCheckCount = 6;
@@ -254,7 +254,7 @@ namespace TorraVia
                     this.userItems[this.userIndex] = new UserItem(this.userItems[this.userIndex].User,this.userItems[this.userIndex].Password,true);
                     this.autoLoginNext();
                 }
-                else if (checkButton.OuterHtml.ToString().Contains("class=\"signInBtn hide\""))
+                else if (checkButton.OuterHtml.Contains("class=\"signInBtn hide\""))
                 {
                     this.writeCheckStatus(System.Drawing.Color.Blue, "\n" + Functions.getNowDateTime() + "\n今日已签到！");
 
@@ -512,7 +512,7 @@ namespace TorraVia
 
         private void userTextBox_KeyPress(object sender, KeyPressEventArgs e)  
         {  
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             { 
                 this.passwordTextBox.Focus(); 
             }  
@@ -520,7 +520,7 @@ namespace TorraVia
 
         private void passwordTextBox_KeyPress(object sender, KeyPressEventArgs e)  
         {  
-            if (e.KeyChar == (char)13)  
+            if (e.KeyChar == (char)Keys.Enter)  
             {
                 if (!this.saveUserToFile())
                     return;
