@@ -343,7 +343,7 @@ namespace TorraVia
             }            
         }
 
-        private void refreshUserChooseCombox(int index)
+        private void refreshUserChooseComboBox(int index)
         {
             this.userChooseComboBox.Items.Clear();
             for(int i = 1; i <= this.userItems.Count; i++)
@@ -377,14 +377,14 @@ namespace TorraVia
                     this.userItems[this.userChooseComboBox.SelectedIndex] = userItem;
                 }
                 this.addUserButton.Enabled = false;
-                this.refreshUserChooseCombox(this.userChooseComboBox.SelectedIndex);
+                this.refreshUserChooseComboBox(this.userChooseComboBox.SelectedIndex);
             }
         }
 
         private void deleteUserButton_Click(object sender, EventArgs e)
         {
             this.userItems.RemoveAt(this.userChooseComboBox.SelectedIndex);
-            this.refreshUserChooseCombox(0);
+            this.refreshUserChooseComboBox(0);
         }
 
         private void saveUserButton_Click(object sender, EventArgs e)
@@ -435,7 +435,7 @@ namespace TorraVia
         private void loginGroupBox_VisibleChanged(object sender, EventArgs e)
         {
             if (this.loginGroupBox.Visible)
-                this.refreshUserChooseCombox(0);
+                this.refreshUserChooseComboBox(0);
         }
 
         private void userChooseComboBox_SelectedIndexChanged(object sender, EventArgs e)
